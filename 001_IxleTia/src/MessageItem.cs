@@ -1,0 +1,40 @@
+using System.Data;
+
+namespace IxleTia
+{
+    /// <summary>
+    /// 新消息通知
+    /// </summary>
+    public class MessageItem : iHawkAppLibrary.BaseDataEntity
+    {
+        public MessageItem() : base()
+        {
+
+        }
+
+        public MessageItem(bool exception, string exceptionMessage) : base(exception, exceptionMessage)
+        {
+
+        }
+
+        public MessageItem(string exceptionCode, string exceptionMessage) : base(exceptionCode, exceptionMessage)
+        {
+
+        }
+
+        public MessageItem(IDataReader dataReader) : base(dataReader)
+        {
+
+        }
+
+        public string Title { get; set; }
+        public string Content { get; set; }
+        public string Url { get; set; }
+
+        public int UserGroupId { get; set; }
+        public string UserGroupName { get; set; }
+
+        public string SendTimeStamp { get; set; }
+        public string InvalidTimeStamp { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+namespace IxleTia
+{
+    /// <summary>
+    /// Plain list with no error state of its own.
+    /// </summary>
+    public class OemUserStatisticsList : List<OemUserStatisticsItem>
+    {
+        public OemUserStatisticsList() : base()
+        {
+
+        }
+
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace IxleTia
+{
+    /// <summary>
+    /// A plain list with no error flag.
+    /// </summary>
+    public class UserFavoritesStatisticsList : List<UserFavoritesStatisticsItem>
+    {
+    }
+}

@@ -1,0 +1,30 @@
+using System.Data;
+using Newtonsoft.Json;
+using iHawkAppLibrary;
+namespace IxleTia
+{
+    /// <summary>
+    /// Links a user to a group by integer ids.
+    /// </summary>
+    public class UserGroupMapItem : BaseDataEntity
+    {
+        public UserGroupMapItem()
+        {
+        }
+
+        public UserGroupMapItem(bool exception, string exceptionMessage) : base(exception, exceptionMessage)
+        {
+        }
+
+        public UserGroupMapItem(string exceptionCode, string exceptionMessage) : base(exceptionCode, exceptionMessage)
+        {
+        }
+
+        public UserGroupMapItem(IDataReader dataReader) : base(dataReader)
+        {
+        }
+
+        public int UserId { get; set; }
+        public int GroupId { get; set; }
+    }
+}

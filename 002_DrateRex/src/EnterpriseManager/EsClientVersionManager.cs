@@ -1,0 +1,53 @@
+using IxleTia.Enterprise;
+using norriNiaAppLibrary;
+using System;
+using System.Reflection;
+
+namespace DrateRex.EnterpriseManager
+{
+    public class EsClientVersionManager : BaseClient
+    {
+        private static EsClientVersionItem EsGetLatestClientVersionItem(EsClientVersionItem esClientVersionItem)
+        {
+            try
+            {
+                var list = CallEsWebApi<EsClientVersionItem>(esClientVersionItem, EsConfig.EsLatestClientVersionApiUrl, new EsCommonParamModel()
+                {
+                    Appid = EsConfig.Appid,
+                    Timestamp = EsConfig.GetTimeStamp(),
+                    Sign = EsConfig.GenerateSign("LatestClientVersion"),
+                    PlatformId = "0",
+                    ClientVersion = ApplicationManager.GetClientVersion(Assembly.GetExecutingAssembly()),
+                    DiskSn = Machine.GetDiskVolumeSerialNumber("")
+                });
+                return list;
+            }
+            catch (Exception ex)
+            {
+                return new EsClientVersionItem(true, ex.Message);
+            }
+        }
+
+
+        public delegate void EsGetLatestClientVersionItemHandler(EsClientVersionItem esClientVersionItem);
+        public static void EsGetLatestClientVersionItemAsync(EsClientVersionItem esClientVersionItem, EsGetLatestClientVersionItemHandler handler)
+        {
+            var bw = new System.ComponentModel.BackgroundWorker();
+            bw.DoWork += (sender, e) =>
+            {
+                e.Result = EsGetLatestClientVersionItem(esClientVersionItem);
+            };
+            bw.RunWorkerCompleted += (sender, e) =>
+            {
+                if (handler != null
+                && e.Result != null
+                && e.Result.GetType() == typeof(EsClientVersionItem))
+                {
+                    handler(e.Result as EsClientVersionItem);
+                }
+            };
+            bw.RunWorkerAsync();
+        }
+
+    }
+}

@@ -1,0 +1,219 @@
+using IxleTia;
+using iHawkAppLibrary;
+using System;
+using System.ComponentModel;
+using System.Net.Http;
+
+namespace DrateRex
+{
+    /// <summary>
+    /// 注销用户管理客户端
+    /// </summary>
+    public class UserCloseManager:BaseClient
+    {
+        #region 注销手机用户
+
+        /// <summary>
+        /// 注销手机用户
+        /// </summary>
+        /// <param name="userItem">用户信息（用户Id）</param>
+        /// <returns>用户信息（错误信息）</returns>
+        private static UserItem CloseTelUser(UserItem userItem)
+        {
+            try
+            {
+                // Close calls go to UserCloseManagerApiUrl, not to the bind service URL; the
+                // action name picks which kind of account is closed.
+                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserCloseManagerApiUrl, "CloseTelUser", Config.AppKey);
+
+                return respModel;
+
+            }
+            catch (Exception ex)
+            {
+                // The exception is only written to the console; the caller gets just its message.
+                Console.WriteLine(ex);
+
+                // Built from true and the exception message; this method never throws, so the
+                // worker always completes normally.
+                UserItem respModel = new UserItem(true, ex.Message);
+
+                return respModel;
+            }
+
+
+        }
+
+        public delegate void CloseTelUserHandler(UserItem userItem);
+
+        /// <summary>
+        /// Returns at once; the callback arrives through the synchronization context that was
+        /// current when the call was made.
+        /// </summary>
+        public static void CloseTelUserAsync(UserItem userItem, CloseTelUserHandler handler)
+        {
+            BackgroundWorker doWork = new BackgroundWorker();
+
+            doWork.DoWork += (sender, e) =>
+            {
+                e.Result = CloseTelUser(userItem);
+            };
+            doWork.RunWorkerCompleted += (sender, e) =>
+            {
+                // The callback is skipped when handler is null or the service returns null, so the
+                // caller must not rely on it always arriving.
+                if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
+                {
+                    handler(e.Result as UserItem);
+                }
+            };
+            doWork.RunWorkerAsync();
+
+        }
+        #endregion
+
+        #region 注销EMail用户
+        /// <summary>
+        /// 注销EMail用户
+        /// </summary>
+        /// <param name="userItem">用户信息（用户ID）</param>
+        /// <returns>用户信息（用户ID）</returns>
+        private static UserItem CloseEmailUser(UserItem userItem)
+        {
+            try
+            {
+                // Needs only the user ID.
+                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserCloseManagerApiUrl, "CloseEmailUser", Config.AppKey);
+
+                return respModel;
+
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+
+                // Failure is reported through the result, never by throwing.
+                UserItem respModel = new UserItem(true, ex.Message);
+
+                return respModel;
+            }
+        }
+
+        public delegate void CloseEmailUserHandler(UserItem userItem);
+
+        public static void CloseEmailUserAsync(UserItem userItem, CloseEmailUserHandler handler)
+        {
+            BackgroundWorker doWork = new BackgroundWorker();
+
+            doWork.DoWork += (sender, e) =>
+            {
+                e.Result = CloseEmailUser(userItem);
+            };
+            doWork.RunWorkerCompleted += (sender, e) =>
+            {
+                // A null result or no handler means no callback at all.
+                if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
+                {
+                    handler(e.Result as UserItem);
+                }
+            };
+            doWork.RunWorkerAsync();
+        }
+        #endregion
+        #region 注销QQ用户
+        /// <summary>
+        /// 注销QQ用户
+        /// </summary>
+        /// <param name="userItem">用户信息（用户ID）</param>
+        /// <returns>用户信息（用户ID）</returns>
+        private static UserItem CloseQqUser(UserItem userItem)
+        {
+            try
+            {
+                // Needs only the user ID.
+                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserCloseManagerApiUrl, "CloseQqUser", Config.AppKey);
+
+                return respModel;
+
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+
+                UserItem respModel = new UserItem(true, ex.Message);
+
+                return respModel;
+            }
+
+        }
+
+        public delegate void CloseQqUserHandler(UserItem userItem);
+
+        public static void CloseQqUserAsync(UserItem userItem, CloseQqUserHandler handler)
+        {
+            BackgroundWorker doWork = new BackgroundWorker();
+
+            doWork.DoWork += (sender, e) =>
+            {
+                e.Result = CloseQqUser(userItem);
+            };
+            doWork.RunWorkerCompleted += (sender, e) =>
+            {
+                // A null result or no handler means no callback at all.
+                if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
+                {
+                    handler(e.Result as UserItem);
+                }
+            };
+            doWork.RunWorkerAsync();
+        }
+        #endregion
+        #region 注销微信用户
+        /// <summary>
+        /// 注销微信用户
+        /// </summary>
+        /// <param name="userItem">用户信息（用户ID）</param>
+        /// <returns>用户信息（用户ID）</returns>
+        private static UserItem CloseWeChatUser(UserItem userItem)
+        {
+            try
+            {
+                // Needs only the user ID.
+                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserCloseManagerApiUrl, "CloseWeChatUser", Config.AppKey);
+
+                return respModel;
+
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+
+                UserItem respModel = new UserItem(true, ex.Message);
+
+                return respModel;
+            }
+        }
+
+        public delegate void CloseWeChatUserHandler(UserItem userItem);
+
+        public static void CloseWeChatUserAsync(UserItem userItem, CloseWeChatUserHandler handler)
+        {
+            BackgroundWorker doWork = new BackgroundWorker();
+
+            doWork.DoWork += (sender, e) =>
+            {
+                e.Result = CloseWeChatUser(userItem);
+            };
+            doWork.RunWorkerCompleted += (sender, e) =>
+            {
+                // A null result or no handler means no callback at all.
+                if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
+                {
+                    handler(e.Result as UserItem);
+                }
+            };
+            doWork.RunWorkerAsync();
+        }
+        #endregion
+    }
+}
