@@ -20,7 +20,7 @@ namespace DrateRex
         /// fields below would hit a null ResourceManager otherwise.
         /// </summary>
         private static readonly ResourceManager ApiUrlRm = new ResourceManager("DrateRex.Resources", Assembly.GetExecutingAssembly());
-        public static readonly string ServerUrl = "http://203.0.113.10";        
+        public static readonly string ServerUrl = ApiUrlRm.GetString("ServerUrl");
         public static readonly string AdminUserManagerUrl = ApiUrlRm.GetString("AdminUserManagerUrl");
         /// <summary>
         /// Not readonly, so this URL alone can be replaced at run time.

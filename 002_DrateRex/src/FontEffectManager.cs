@@ -1,5 +1,5 @@
 using IxleTia;
-using norriNiaAppLibrary;
+using iHawkAppLibrary;
 using System;
 using System.ComponentModel;
 namespace DrateRex

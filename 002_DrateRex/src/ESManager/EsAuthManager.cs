@@ -1,6 +1,6 @@
 using DrateRex.EnterpriseManager;
 using IxleTia.Enterprise;
-using norriNiaAppLibrary;
+using iHawkAppLibrary;
 using System;
 using System.Net.Http;
 using System.Reflection;

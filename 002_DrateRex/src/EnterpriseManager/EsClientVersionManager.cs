@@ -1,5 +1,5 @@
 using IxleTia.Enterprise;
-using norriNiaAppLibrary;
+using iHawkAppLibrary;
 using System;
 using System.Reflection;
 

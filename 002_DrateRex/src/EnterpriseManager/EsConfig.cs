@@ -2,7 +2,7 @@ using System;
 using System.Resources;
 using System.Reflection;
 using System.Text;
-using norriNiaAppLibrary;
+using iHawkAppLibrary;
 
 namespace DrateRex.EnterpriseManager
 {
@@ -24,11 +24,10 @@ namespace DrateRex.EnterpriseManager
         public static readonly string AppKey = "YOUR_APP_KEY";
         //ClientID
         public static readonly string Appid = "YOUR_APP_ID";
-        //APIServer
-        public static readonly string ServerUrl = @"http://203.0.113.10";
-
-
         private static readonly ResourceManager ESHFApiUrlRm = new ResourceManager("DrateRex.ResourcesES", Assembly.GetExecutingAssembly());
+        //APIServer
+        public static readonly string ServerUrl = ESHFApiUrlRm.GetString("ServerUrl");
+
 
         //登录ESAPI
         public static readonly string EsAuthUserLoginApiUrl = ServerUrl + ESHFApiUrlRm.GetString("EsAuthUserLoginApiUrl");

@@ -1,0 +1,13 @@
+namespace IxleTia
+{
+    /// <summary>
+    /// A back-office user signing in.
+    /// </summary>
+    public class AdminUserItem : iHawkAppLibrary.BaseDataEntity
+    {
+        public AdminUserItem() : base()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace IxleTia
+{
+    /// <summary>
+    /// Plain list with no error state of its own.
+    /// </summary>
+    public class ClientVersionList : List<ClientVersionItem>
+    {
+        public ClientVersionList() : base()
+        {
+
+        }
+    }
+}
