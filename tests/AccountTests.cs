@@ -153,8 +153,9 @@ namespace Tests
             var user = new UserItem { Guid = "g11", MemberLimitTimeStamp = "20991231", MemberLimitDays = 99, MembershipStatus = 1, MembershipIdentifyTag = "Personal" };
             await _backEnd.EchoEach(user,
                 ("StartTrial", h => MemberShipManager.FreeTrialMemberAsync(user, h.Invoke)),
-                ("ReceiveTrial", h => MemberShipManager.ReceiveTrialAsync(user, h.Invoke)),
-                ("TrialProbableCheck", h => MemberShipManager.TrialProbableCheckAsync(user, i => h(new UserItem { Guid = i.Guid }))));
+                ("ReceiveTrial", h => MemberShipManager.ReceiveTrialAsync(user, h.Invoke)));
+            var check = await _backEnd.Receive<MembershipTrialItem>("TrialProbableCheck", h => MemberShipManager.TrialProbableCheckAsync(user, h.Invoke));
+            Assert.Equal("g11", check.Guid);
             var info = await _backEnd.Receive<UserItem>("MembershipInfo", h => MemberShipManager.GetMembershipInfoAsync(user, h.Invoke));
             Assert.Equal("g11", info.Guid);
             Assert.Null(info.MemberLimitTimeStamp);

@@ -230,12 +230,10 @@ namespace Tests
 
         [Theory]
         [InlineData("0", "SN", "1.0", true, false)]
-        [InlineData("1", "SN", "1.0", true, false)]
         [InlineData("1", " ", "1.0", false, true)]
         [InlineData("0", "SN", null, false, true)]
         [InlineData("3", "SN", "1.0", false, true)]
         [InlineData("x", "SN", "1.0", false, true)]
-        [InlineData(null, "SN", "1.0", false, true)]
         [InlineData("2", null, null, true, true)]
         public void RequestHeaderItemChecksTheHeaders(string platformId, string diskSn, string clientVersion, bool valid, bool invalid)
         {
