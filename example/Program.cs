@@ -29,7 +29,7 @@ namespace Example
                 });
                 HotFontManager.GetHotFontListAsync(new FontItem(), fontList =>
                 {
-                    Console.WriteLine("Hot fonts: " + fontList.Count);
+                    Console.WriteLine(fontList.Exception ? "Hot fonts failed: " + fontList.ExceptionMessage : "Hot fonts: " + fontList.Count);
                     fontList.ForEach(fontItem => Console.WriteLine("  " + fontItem.ProductName));
                     done.Signal();
                 });

@@ -196,6 +196,7 @@ namespace Tests
                 Assert.True(user.Exception);
                 Assert.False(string.IsNullOrEmpty(user.ExceptionMessage));
                 Assert.Throws<HttpRequestException>(() => UserProfileManager.GetUserBindState(new UserItem()));
+                Assert.True((await BackEndFixture.Receive<UserItem>(h => UserProfileManager.GetUserBindStateAsync(new UserItem(), h.Invoke))).Exception);
             }
             finally
             {

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Threading.Tasks;
 using DrateRex;
@@ -27,6 +28,21 @@ namespace Tests
             var userCentre = await _backEnd.Receive<UrlList>("UserCenterUrlList", h => UrlManager.GetUserCenterUrlListAsync(new UrlItem { UserGuid = "u3" }, h.Invoke));
             Assert.Equal("Profile", Assert.Single(userCentre.List).Name);
             Assert.Contains("u3", _backEnd.Server.Bodies["UserCenterUrlList"]);
+        }
+
+        [Fact]
+        public async Task FailedUrlCallsComeBackAsErrorItems()
+        {
+            _backEnd.Server.Stop();
+            try
+            {
+                Assert.True((await BackEndFixture.Receive<UrlList>(h => UrlManager.GetCommonUrlListAsync(h.Invoke))).Exception);
+                Assert.True(UrlManager.GetUserCenterUrlList(new UrlItem()).Exception);
+            }
+            finally
+            {
+                _backEnd.Start();
+            }
         }
 
         [Fact]
@@ -141,6 +157,43 @@ namespace Tests
         {
             var version = await _backEnd.Receive<EsClientVersionItem>("LatestClientVersion", h => EsClientVersionManager.EsGetLatestClientVersionItemAsync(new EsClientVersionItem(), h.Invoke));
             Assert.Equal(71, version.Id);
+        }
+    }
+
+    [CollectionDefinition("Local time", DisableParallelization = true)]
+    public class LocalTimeCollection
+    {
+    }
+
+    [Collection("Local time")]
+    public class TimeStampTests
+    {
+        /// <summary>
+        /// Between them the two zones keep daylight saving time on every day of the year, which
+        /// they did not on 1 January 1970.
+        /// </summary>
+        [Fact]
+        public void SignedHeadersCarryMillisecondsSince1970InAnyTimeZone()
+        {
+            var timeZone = Environment.GetEnvironmentVariable("TZ");
+            try
+            {
+                foreach (var zone in new[] { "Europe/Berlin", "Australia/Sydney" })
+                {
+                    Environment.SetEnvironmentVariable("TZ", zone);
+                    TimeZoneInfo.ClearCachedData();
+                    foreach (var config in new[] { "DrateRex.Config", "DrateRex.EnterpriseManager.EsConfig" })
+                    {
+                        var timeStamp = typeof(UrlManager).Assembly.GetType(config).GetMethod("GetTimeStamp").Invoke(null, null);
+                        Assert.InRange(long.Parse((string)timeStamp), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 60000, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+                    }
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", timeZone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
     }
 }

@@ -183,11 +183,18 @@ namespace Tests
             _backEnd.Server.Stop();
             try
             {
-                Assert.Empty(await BackEndFixture.Receive<FontList>(h => HotFontManager.GetHotFontListAsync(new FontItem(), h.Invoke)));
+                var hot = await BackEndFixture.Receive<FontList>(h => HotFontManager.GetHotFontListAsync(new FontItem(), h.Invoke));
+                Assert.Empty(hot);
+                Assert.True(hot.Exception);
+                Assert.True((await BackEndFixture.Receive<FontCollectionList>(h => FontCollectionManager.GetFontCollectionListAsync(new FontCollectionItem(), h.Invoke))).Exception);
+                Assert.True((await BackEndFixture.Receive<TeamFontList>(h => TeamFontManager.GetTeamFontList4ClientAsync(AccountTests.Param, h.Invoke))).Exception);
                 Assert.True(FontFavoriteManager.GetUserFontFavoriteMapItem(new UserFontFavoriteMapItem()).Exception);
+                Assert.True((await BackEndFixture.Receive<UserFontActivateMapItem>(h => FontActivateManager.GetUserFontActivateMapItemAsync(new UserFontActivateMapItem(), h.Invoke))).Exception);
+                Assert.True((await BackEndFixture.Receive<FontUploadItem>(h => new FontManager().UploadPrivateFontAsync(new FontUploadItem(), h.Invoke))).Exception);
                 var qrCode = await BackEndFixture.Receive<QrCodeItem>(h => FontManager.GetShareQrCodeAsync(new QrCodeItem { ExceptionCode = "Q1" }, h.Invoke));
                 Assert.True(qrCode.Exception);
                 Assert.Equal("Q1", qrCode.ExceptionCode);
+                Assert.True((await BackEndFixture.Receive<QrCodeItem>(h => FontManager.GetShareQrCodeAsync(null, h.Invoke))).Exception);
 
                 var info = ClientFontManager.GetClientFontList(new UserItem());
                 Assert.Empty(info.Item1);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace IxleTia
 {
     /// <summary>
-    /// Plain list with no error state of its own.
+    /// Plain list; a failed call gives an empty one with Exception set.
     /// </summary>
     public class FontCollectionList : List<FontCollectionItem>
     {
@@ -11,5 +11,18 @@ namespace IxleTia
         {
 
         }
+
+        /// <summary>
+        /// An empty list that carries the error of a failed call.
+        /// </summary>
+        public FontCollectionList(bool exception, string exceptionMessage) : base()
+        {
+            Exception = exception;
+            ExceptionMessage = exceptionMessage;
+        }
+
+        public bool Exception { get; set; }
+
+        public string ExceptionMessage { get; set; }
     }
 }

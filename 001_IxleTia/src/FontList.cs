@@ -13,7 +13,24 @@ namespace IxleTia
     [Serializable]
     public class FontList : List<FontItem>
     {
+        public FontList()
+        {
+        }
+
+        /// <summary>
+        /// An empty list that carries the error of a failed call.
+        /// </summary>
+        public FontList(bool exception, string exceptionMessage)
+        {
+            Exception = exception;
+            ExceptionMessage = exceptionMessage;
+        }
+
         #region Properties
+        public bool Exception { get; set; }
+
+        public string ExceptionMessage { get; set; }
+
         /// <summary>
         /// Counts leaf fonts only; empty or null groups add zero.
         /// </summary>

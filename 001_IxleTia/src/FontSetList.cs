@@ -11,6 +11,19 @@ namespace IxleTia
         public FontSetList()
         {
         }
+
+        /// <summary>
+        /// An empty list that carries the error of a failed call.
+        /// </summary>
+        public FontSetList(bool exception, string exceptionMessage)
+        {
+            Exception = exception;
+            ExceptionMessage = exceptionMessage;
+        }
         #endregion
+
+        public bool Exception { get; set; }
+
+        public string ExceptionMessage { get; set; }
     }
 }

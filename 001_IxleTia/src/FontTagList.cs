@@ -9,6 +9,23 @@ namespace IxleTia
     /// </summary>
     public class FontTagList : List<FontTagItem>
     {
+        public FontTagList()
+        {
+        }
+
+        /// <summary>
+        /// An empty list that carries the error of a failed call.
+        /// </summary>
+        public FontTagList(bool exception, string exceptionMessage)
+        {
+            Exception = exception;
+            ExceptionMessage = exceptionMessage;
+        }
+
+        public bool Exception { get; set; }
+
+        public string ExceptionMessage { get; set; }
+
         /// <summary>
         /// 被选中的标签列表字体标签列表
         /// </summary>

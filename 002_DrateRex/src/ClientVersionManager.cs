@@ -135,8 +135,7 @@ namespace DrateRex
         }
 
         /// <summary>
-        /// On failure this returns an empty list with no error flag, so an empty result cannot be
-        /// told apart from a failed call.
+        /// On failure this returns an empty list that carries the error.
         /// </summary>
         private static ClientVersionList GetHistoryClientVersionList(ClientVersionItem clientVersionItem)
         {
@@ -147,7 +146,7 @@ namespace DrateRex
             catch (Exception faultException)
             {
                 Console.WriteLine(faultException);
-                return new ClientVersionList();
+                return new ClientVersionList(true, faultException.Message);
             }
         }
         public delegate void GetHistoryClientVersionListHandler(ClientVersionList clientVersionList);

@@ -105,11 +105,9 @@ namespace DrateRex
         /// </summary>
         public static string GetTimeStamp()
         {
-            // The epoch is converted to local time and compared with local DateTime.Now, so the
-            // offset cancels and the value matches a UTC-based millisecond count apart from
-            // daylight saving shifts.
-            DateTime dt1970 = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1, 0, 0, 0, 0));
-            long current = (DateTime.Now.Ticks - dt1970.Ticks) / 10000;
+            // Both ends are in UTC, so no time zone or daylight saving shift enters the value.
+            DateTime dt1970 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+            long current = (DateTime.UtcNow.Ticks - dt1970.Ticks) / 10000;
             return current.ToString();
         }
     }

@@ -18,7 +18,15 @@ namespace DrateRex
         /// </summary>
         public static UserFontActivateMapItem GetUserFontActivateMapItem(UserFontActivateMapItem userFontActivateMapItem)
         {
-            return CallWebApi<UserFontActivateMapItem>(userFontActivateMapItem, Config.FontActivateManagerApiUrl, "GetUserFontActivateMapItem", Config.AppKey);
+            try
+            {
+                return CallWebApi<UserFontActivateMapItem>(userFontActivateMapItem, Config.FontActivateManagerApiUrl, "GetUserFontActivateMapItem", Config.AppKey);
+            }
+            catch (Exception ex)
+            {
+                System.Console.WriteLine(ex);
+                return new UserFontActivateMapItem(true, ex.Message);
+            }
         }
 
         /// <summary>

@@ -22,9 +22,7 @@ namespace DrateRex
             catch (Exception ex)
             {
                 System.Console.WriteLine(ex);
-                // On failure the handler receives a default FontCollectionList with no error
-                // message, not null.
-                return new FontCollectionList();
+                return new FontCollectionList(true, ex.Message);
             }
         }
 

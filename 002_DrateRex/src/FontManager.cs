@@ -39,14 +39,23 @@ namespace DrateRex
         }
         /// <summary>
         /// This is an instance method, while the other wrappers are static, so it needs a
-        /// FontManager object to call it.
+        /// FontManager object to call it. A failed upload reaches the handler as an item built from
+        /// true and the message.
         /// </summary>
         public void UploadPrivateFontAsync(FontUploadItem fontUploadItem, UploadPrivateFontHandler uploadPrivateFontHandler)
         {
             BackgroundWorker backgroundWorker = new BackgroundWorker();
             backgroundWorker.DoWork += delegate(object sender, DoWorkEventArgs e)
             {
-                e.Result = UploadPrivateFont(fontUploadItem);
+                try
+                {
+                    e.Result = UploadPrivateFont(fontUploadItem);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex.ToString());
+                    e.Result = new FontUploadItem(true, ex.Message);
+                }
                 return;
             };
             backgroundWorker.RunWorkerCompleted += delegate(object sender, RunWorkerCompletedEventArgs e)
@@ -127,10 +136,9 @@ namespace DrateRex
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
-                // The error item reuses the ExceptionCode already on the request item and pairs it
-                // with the exception message. The request item is therefore read again inside the
-                // catch block.
-                return new QrCodeItem(qrCodeItem.ExceptionCode, ex.Message);
+                // The error item reuses the ExceptionCode already on the request item, if there is
+                // one, and pairs it with the exception message.
+                return new QrCodeItem(qrCodeItem?.ExceptionCode, ex.Message);
             }
         }
         /// <summary>

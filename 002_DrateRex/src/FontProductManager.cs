@@ -15,8 +15,8 @@ namespace DrateRex
         public delegate void GetFontSetListHandler(FontSetList fontSetList);
 
         /// <summary>
-        /// Failures are only written to the console and turned into an empty FontSetList, so the
-        /// callback cannot tell a failed call from an empty result.
+        /// Failures are written to the console and turned into an empty FontSetList that carries the
+        /// error.
         /// </summary>
         private static FontSetList GetFontSetList()
         {
@@ -32,7 +32,7 @@ namespace DrateRex
                 {
                     Console.WriteLine(ex);
 
-                    return new FontSetList();
+                    return new FontSetList(true, ex.Message);
                 }
             }
         }
@@ -67,7 +67,7 @@ namespace DrateRex
         #region 获取字库产品树
         public delegate void GetZalveraFontProductTreeHandler(FontList fontList);
         /// <summary>
-        /// Like GetFontSetList, any exception becomes an empty FontList.
+        /// Like GetFontSetList, any exception becomes an empty FontList that carries the error.
         /// </summary>
         private static FontList GetZalveraFontProductTree()
         {
@@ -81,7 +81,7 @@ namespace DrateRex
                 {
                     Console.WriteLine(ex);
 
-                    return new FontList();
+                    return new FontList(true, ex.Message);
                 }
             }
         }
@@ -184,7 +184,8 @@ namespace DrateRex
         public delegate void GetFontProductListBySetHandler(FontList fontList);
 
         /// <summary>
-        /// Sends the set item as the request body; failures give an empty FontList.
+        /// Sends the set item as the request body; failures give an empty FontList that carries the
+        /// error.
         /// </summary>
         private static FontList GetFontProductListBySet(FontSetItem fontSetItem)
         {
@@ -198,7 +199,7 @@ namespace DrateRex
                 {
                     Console.WriteLine(ex);
 
-                    return new FontList();
+                    return new FontList(true, ex.Message);
                 }
             }
         }

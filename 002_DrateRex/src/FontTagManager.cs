@@ -23,7 +23,7 @@ namespace DrateRex
                 {
                     Console.WriteLine(ex);
 
-                    return new FontTagList();
+                    return new FontTagList(true, ex.Message);
                 }
             }
         }

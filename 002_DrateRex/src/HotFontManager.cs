@@ -11,7 +11,7 @@ namespace DrateRex
         public delegate void GetHotFontListHandler(FontList fontList);
 
         /// <summary>
-        /// fontItem is the request body; failures give an empty FontList.
+        /// fontItem is the request body; failures give an empty FontList that carries the error.
         /// </summary>
         private static FontList GetHotFontList(FontItem fontItem)
         {
@@ -25,7 +25,7 @@ namespace DrateRex
                 {
                     Console.WriteLine(ex);
 
-                    return new FontList();
+                    return new FontList(true, ex.Message);
                 }
             }
         }

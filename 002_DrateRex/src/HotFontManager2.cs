@@ -25,7 +25,7 @@ namespace DrateRex
             {
                 Console.WriteLine(ex);
 
-                return new FontList();
+                return new FontList(true, ex.Message);
             }
         }
 

@@ -10,8 +10,8 @@ namespace DrateRex
         public delegate void GetNewlyFontListHandler(FontList fontList);
 
         /// <summary>
-        /// fontItem is the request body; any exception is only written to the console and an empty
-        /// FontList is returned.
+        /// fontItem is the request body; any exception is written to the console and an empty
+        /// FontList that carries the error is returned.
         /// </summary>
         private static FontList GetNewlyFontList(FontItem fontItem)
         {
@@ -25,7 +25,7 @@ namespace DrateRex
                 {
                     Console.WriteLine(ex);
 
-                    return new FontList();
+                    return new FontList(true, ex.Message);
                 }
             }
         }

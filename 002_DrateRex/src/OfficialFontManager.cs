@@ -10,7 +10,8 @@ namespace DrateRex
         public delegate void GetOfficialFontListHandler(FontList fontList);
 
         /// <summary>
-        /// Public, so callers may also block on it directly; failures give an empty FontList.
+        /// Public, so callers may also block on it directly; failures give an empty FontList that
+        /// carries the error.
         /// </summary>
         public static FontList GetOfficialFontList(UserItem userItem)
         {
@@ -23,7 +24,7 @@ namespace DrateRex
             {
                 Console.WriteLine(ex);
 
-                return new FontList();
+                return new FontList(true, ex.Message);
             }
         }
 

@@ -11,8 +11,8 @@ namespace DrateRex
         public delegate void GetPhoneNumberPrefixListHandler(PhoneNumberPrefixList phoneNumberPrefixList);
 
         /// <summary>
-        /// Takes no input and sends a null body; failures are only written to the console and give
-        /// an empty PhoneNumberPrefixList.
+        /// Takes no input and sends a null body; failures are written to the console and give an
+        /// empty PhoneNumberPrefixList that carries the error.
         /// </summary>
         private static PhoneNumberPrefixList GetPhoneNumberPrefixList()
         {
@@ -26,7 +26,7 @@ namespace DrateRex
                 {
                     Console.WriteLine(ex);
 
-                    return new PhoneNumberPrefixList();
+                    return new PhoneNumberPrefixList(true, ex.Message);
                 }
             }
         }

@@ -7,7 +7,7 @@ namespace DrateRex
     public class PrivateFontManager : BaseClient
     {
         /// <summary>
-        /// Public, so callers may block on it directly; failures give an empty FontList.
+        /// Public, so callers may block on it directly; failures give an empty FontList that carries the error.
         /// </summary>
         public static FontList GetPrivateFontList(UserItem userItem)
         {
@@ -20,7 +20,7 @@ namespace DrateRex
             {
                 Console.WriteLine(ex);
 
-                return new FontList();
+                return new FontList(true, ex.Message);
             }
         }
     }

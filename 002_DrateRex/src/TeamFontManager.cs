@@ -15,7 +15,8 @@ namespace DrateRex
         private static TeamFontList GetTeamFontList4Client(ParamModel paramModel)
         {
             // Errors never leave this method. Any exception is written to the console and a
-            // default TeamFontList is returned, so the callback still runs after a failed request.
+            // TeamFontList that carries the error is returned, so the callback still runs after a
+            // failed request.
             try
             {
                 // This is the GET variant. Activate and deactivate below use CallRestFulWebApi and
@@ -32,7 +33,7 @@ namespace DrateRex
             catch (Exception ex)
             {
                 System.Console.WriteLine(ex);
-                return new TeamFontList();
+                return new TeamFontList(true, ex.Message);
             }
         }
 
@@ -86,9 +87,7 @@ namespace DrateRex
             catch (Exception ex)
             {
                 System.Console.WriteLine(ex);
-                // On failure the callback gets a default TeamFontItem with no error message
-                // attached.
-                return new TeamFontItem();
+                return new TeamFontItem(true, ex.Message);
             }
         }
 
@@ -137,7 +136,7 @@ namespace DrateRex
             catch (Exception ex)
             {
                 System.Console.WriteLine(ex);
-                return new TeamFontItem();
+                return new TeamFontItem(true, ex.Message);
             }
         }
 

@@ -17,8 +17,8 @@ namespace DrateRex
         public delegate void GetCommonUrlListHandler(UrlList urlList);
 
         /// <summary>
-        /// Never throws. On any failure it logs to the console and returns an empty UrlList, so
-        /// callers cannot tell a failure from an empty list.
+        /// Never throws. On any failure it logs to the console and returns a UrlList that carries
+        /// the error.
         /// </summary>
         private static UrlList GetCommonUrlList()
         {
@@ -36,7 +36,7 @@ namespace DrateRex
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UrlList urlList = new UrlList();
+                UrlList urlList = new UrlList(null, exp.Message);
                 return urlList;
             }
         }
@@ -81,8 +81,8 @@ namespace DrateRex
         public delegate void GetUserCenterUrlListHandler(UrlList urlList);
 
         /// <summary>
-        /// Unlike the common list, this blocking variant is public. On failure it returns an empty
-        /// UrlList rather than throwing.
+        /// Unlike the common list, this blocking variant is public. On failure it returns a UrlList
+        /// that carries the error rather than throwing.
         /// </summary>
         public static UrlList GetUserCenterUrlList(UrlItem urlItem)
         {		
@@ -98,7 +98,7 @@ namespace DrateRex
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UrlList urlList = new UrlList();
+                UrlList urlList = new UrlList(null, exp.Message);
                 return urlList;
             }
         }

@@ -43,16 +43,22 @@ namespace DrateRex
             // 执行线程
             worker.DoWork += (sender, e) =>
             {
-                // If GetUserBindState throws, the exception lands in e.Error, and reading e.Result
-                // in the completed handler then rethrows it.
-                e.Result = GetUserBindState(userItem);
+                // GetUserBindState throws on failure, so the failure is turned into an error item
+                // here, as the other async methods in this file do.
+                try
+                {
+                    e.Result = GetUserBindState(userItem);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex);
+                    e.Result = new UserItem(true, ex.Message);
+                }
             };
 
             // 执行结束触发的事件
             worker.RunWorkerCompleted += (sender, e) =>
             {
-                // A failed call therefore never reaches the handler quietly as an error item,
-                // unlike the other async methods in this file.
                 if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
                 {
                     handler(e.Result as UserItem);

@@ -16,8 +16,8 @@ namespace DrateRex.EnterpriseManager
         }
         public static string GetTimeStamp()
         {
-            System.DateTime time1 = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1, 0, 0, 0, 0));
-            long span = (DateTime.Now.Ticks - time1.Ticks) / 10000;
+            System.DateTime time1 = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
+            long span = (DateTime.UtcNow.Ticks - time1.Ticks) / 10000;
             return span.ToString();
         }
         //APPKEY
