@@ -165,7 +165,7 @@ namespace IxleTia
         public string Remark { get; set; }
         #endregion
 
-        #region Charming
+        #region Extended Properties
         /// <summary>
         /// Kept out of JSON, so it is never sent or received.
         /// </summary>
@@ -206,9 +206,7 @@ namespace IxleTia
 
             try
             {
-                var item = JsonConvert.DeserializeObject<FontItem>(json);
-
-                return item;
+                return JsonConvert.DeserializeObject<FontItem>(json);
             }
             catch (Exception e)
             {

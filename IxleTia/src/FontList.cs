@@ -328,11 +328,11 @@ namespace IxleTia
             {
                 if (font.IsGroup)
                 {
-                    var font2 = font.Children?.GetFontItemById(fontId);
+                    var childFont = font.Children?.GetFontItemById(fontId);
 
-                    if (font2 != null)
+                    if (childFont != null)
                     {
-                        return font2;
+                        return childFont;
                     }
                 }
                 else

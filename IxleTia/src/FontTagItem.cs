@@ -72,7 +72,7 @@ namespace IxleTia
         public FontTagList Children { get; set; }
         #endregion
 
-        #region Charming
+        #region Extended Properties
         /// <summary>
         /// Returns null when nothing is checked, which is distinct from an empty list produced by
         /// an intersection.

@@ -7,7 +7,7 @@ namespace IxleTia
     /// </summary>
     public class PhoneNumberPrefixItem:iHawkAppLibrary.BaseDataEntity
     {
-        #region construtor
+        #region Construct
 
         public PhoneNumberPrefixItem() : base()
         {
