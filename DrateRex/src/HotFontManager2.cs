@@ -19,7 +19,7 @@ namespace DrateRex
                 // ConfigureAwait(false) lets the continuation run on a pool thread rather than the
                 // caller's context.
                 return await CallWebApi<FontList>(httpClient,fontItem
-                    , Config.HotFontManagerApiUrl, "GetHotFontList", Config.AppKey).ConfigureAwait(false); ;
+                    , Config.HotFontManagerApiUrl, "GetHotFontList", Config.AppKey).ConfigureAwait(false);
             }
             catch (Exception ex)
             {

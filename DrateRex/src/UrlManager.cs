@@ -30,14 +30,12 @@ namespace DrateRex
                 commonParamModel.AppKey = Config.AppKey;
                 // A null first argument means no request body is sent. Only the common parameter
                 // model goes with this call.
-                UrlList urlList = CallRestFulWebApi<UrlList>(null, Config.UrlManagerGetCommonUrlListUrl, commonParamModel); ;				
-                return urlList;
+                return CallRestFulWebApi<UrlList>(null, Config.UrlManagerGetCommonUrlListUrl, commonParamModel);
             }
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UrlList urlList = new UrlList(null, exp.Message);
-                return urlList;
+                return new UrlList(null, exp.Message);
             }
         }
 
@@ -92,14 +90,12 @@ namespace DrateRex
                 commonParamModel.Appid = Config.Appid;
                 commonParamModel.ActionName = "UserCenterUrlList";
                 commonParamModel.AppKey = Config.AppKey;
-                UrlList urlList = CallRestFulWebApi<UrlList>(urlItem, Config.UrlManagerGetUserCenterUrlListApiUrl, commonParamModel);
-                return urlList;
+                return CallRestFulWebApi<UrlList>(urlItem, Config.UrlManagerGetUserCenterUrlListApiUrl, commonParamModel);
             }
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UrlList urlList = new UrlList(null, exp.Message);
-                return urlList;
+                return new UrlList(null, exp.Message);
             }
         }
 

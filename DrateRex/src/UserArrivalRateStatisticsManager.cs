@@ -19,14 +19,12 @@ namespace DrateRex
             {
                 // The string argument names the server-side action. It must match what the
                 // statistics endpoint expects.
-                UserArrivalRateStatisticsItem userArrivalRateStatisticsItemResult = CallWebApi<UserArrivalRateStatisticsItem>(userArrivalRateStatisticsItem, Config.UserArrivalRateStatisticsApiUrl, "SetUserArrivalRateStatisticsItem", Config.AppKey);
-                return userArrivalRateStatisticsItemResult;
+                return CallWebApi<UserArrivalRateStatisticsItem>(userArrivalRateStatisticsItem, Config.UserArrivalRateStatisticsApiUrl, "SetUserArrivalRateStatisticsItem", Config.AppKey);
             }
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UserArrivalRateStatisticsItem userArrivalRateStatisticsItemResult = new UserArrivalRateStatisticsItem(true, exp.Message);
-                return userArrivalRateStatisticsItemResult;
+                return new UserArrivalRateStatisticsItem(true, exp.Message);
             }
         }
 

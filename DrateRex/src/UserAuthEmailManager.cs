@@ -25,14 +25,12 @@ namespace DrateRex
             {
                 // The action name must match the server action exactly. Copying a region and
                 // leaving this string unchanged would send the wrong kind of code.
-                UserItem userItemResult = CallWebApi<UserItem>(userItem, Config.UserAuthEmailManagerApiUrl, "GetRegisterEmailCode", Config.AppKey);
-                return userItemResult;
+                return CallWebApi<UserItem>(userItem, Config.UserAuthEmailManagerApiUrl, "GetRegisterEmailCode", Config.AppKey);
             }
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UserItem userItemResult = new UserItem(true, exp.Message);
-                return userItemResult;
+                return new UserItem(true, exp.Message);
             }
         }
 
@@ -80,14 +78,12 @@ namespace DrateRex
             {
                 // Same endpoint as registration. Only this action name selects the password-reset
                 // flow.
-                UserItem userItemResult = CallWebApi<UserItem>(userItem, Config.UserAuthEmailManagerApiUrl, "GetResetPwdEmailCode", Config.AppKey);
-                return userItemResult;
+                return CallWebApi<UserItem>(userItem, Config.UserAuthEmailManagerApiUrl, "GetResetPwdEmailCode", Config.AppKey);
             }
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UserItem userItemResult = new UserItem(true, exp.Message);
-                return userItemResult;
+                return new UserItem(true, exp.Message);
             }
         }
 
@@ -129,14 +125,12 @@ namespace DrateRex
             {
                 // Same endpoint and error handling as the other email actions. Only the action
                 // name differs.
-                UserItem userItemResult = CallWebApi<UserItem>(userItem, Config.UserAuthEmailManagerApiUrl, "GetBindEmailCode", Config.AppKey);
-                return userItemResult;
+                return CallWebApi<UserItem>(userItem, Config.UserAuthEmailManagerApiUrl, "GetBindEmailCode", Config.AppKey);
             }
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UserItem userItemResult = new UserItem(true, exp.Message);
-                return userItemResult;
+                return new UserItem(true, exp.Message);
             }
         }
 

@@ -23,14 +23,12 @@ namespace DrateRex
         {
             try
             {
-                UserItem userItemResult = CallWebApi<UserItem>(userItem, Config.UserAuthSmsManagerApiUrl, "GetRegisterSmsCode", Config.AppKey, paramModel);
-                return userItemResult;
+                return CallWebApi<UserItem>(userItem, Config.UserAuthSmsManagerApiUrl, "GetRegisterSmsCode", Config.AppKey, paramModel);
             }
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UserItem userItemResult = new UserItem(true, exp.Message);
-                return userItemResult;
+                return new UserItem(true, exp.Message);
             }
         }
 
@@ -78,14 +76,12 @@ namespace DrateRex
             {
                 // Only this action name separates password reset from the other SMS flows on the
                 // shared endpoint.
-                UserItem userItemResult = CallWebApi<UserItem>(userItem, Config.UserAuthSmsManagerApiUrl, "GetResetPwdSmsCode", Config.AppKey, paramModel);
-                return userItemResult;
+                return CallWebApi<UserItem>(userItem, Config.UserAuthSmsManagerApiUrl, "GetResetPwdSmsCode", Config.AppKey, paramModel);
             }
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UserItem userItemResult = new UserItem(true, exp.Message);
-                return userItemResult;
+                return new UserItem(true, exp.Message);
             }
         }
 
@@ -127,14 +123,12 @@ namespace DrateRex
             {
                 // "GetBindTelSmsCode" and "GetBindToTelSmsCode" below differ by one word. Keep
                 // each string paired with its own region when editing.
-                UserItem userItemResult = CallWebApi<UserItem>(userItem, Config.UserAuthSmsManagerApiUrl, "GetBindTelSmsCode", Config.AppKey, paramModel);
-                return userItemResult;
+                return CallWebApi<UserItem>(userItem, Config.UserAuthSmsManagerApiUrl, "GetBindTelSmsCode", Config.AppKey, paramModel);
             }
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UserItem userItemResult = new UserItem(true, exp.Message);
-                return userItemResult;
+                return new UserItem(true, exp.Message);
             }
         }
 
@@ -178,14 +172,12 @@ namespace DrateRex
         {
             try
             {
-                UserItem userItemResult = CallWebApi<UserItem>(userItem, Config.UserAuthSmsManagerApiUrl, "GetBindToTelSmsCode", Config.AppKey, paramModel);
-                return userItemResult;
+                return CallWebApi<UserItem>(userItem, Config.UserAuthSmsManagerApiUrl, "GetBindToTelSmsCode", Config.AppKey, paramModel);
             }
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UserItem userItemResult = new UserItem(true, exp.Message);
-                return userItemResult;
+                return new UserItem(true, exp.Message);
             }
         }
 
@@ -229,14 +221,12 @@ namespace DrateRex
         {
             try
             {
-                UserItem userItemResult = CallWebApi<UserItem>(userItem, Config.UserAuthSmsManagerApiUrl, "GetChangeTelSmsCode", Config.AppKey, paramModel);
-                return userItemResult;
+                return CallWebApi<UserItem>(userItem, Config.UserAuthSmsManagerApiUrl, "GetChangeTelSmsCode", Config.AppKey, paramModel);
             }
             catch (Exception exp)
             {
                 Console.WriteLine(exp);
-                UserItem userItemResult = new UserItem(true, exp.Message);
-                return userItemResult;
+                return new UserItem(true, exp.Message);
             }
         }
 

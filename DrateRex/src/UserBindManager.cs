@@ -26,9 +26,7 @@ namespace DrateRex
             {
                 // "BindUserTel" names the action on the bind service; the request body is the
                 // caller's userItem as passed in, with the app key from Config.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "BindUserTel", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "BindUserTel", Config.AppKey);
 
             }
             catch (Exception ex)
@@ -39,9 +37,7 @@ namespace DrateRex
 
                 // On failure a new UserItem is built from true and the exception message, so the
                 // caller has to read the result's fields to tell failure from success.
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
 
 
@@ -99,9 +95,7 @@ namespace DrateRex
             {
                 // Same pattern as BindUserTel, but with the "BindToTelUser" action, which takes
                 // only the user ID.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "BindToTelUser", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "BindToTelUser", Config.AppKey);
 
             }
             catch (Exception ex)
@@ -109,9 +103,7 @@ namespace DrateRex
                 Console.WriteLine(ex);
 
                 // Failure is reported through the result, never by throwing.
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
         }
 
@@ -149,9 +141,7 @@ namespace DrateRex
             {
                 // "BindUserNewTel" takes the user ID, phone number and verification code, but no
                 // password.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "BindUserNewTel", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "BindUserNewTel", Config.AppKey);
 
             }
             catch (Exception ex)
@@ -159,9 +149,7 @@ namespace DrateRex
                 Console.WriteLine(ex);
 
                 // Failure is reported through the result, never by throwing.
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
 
 
@@ -201,9 +189,7 @@ namespace DrateRex
             {
                 // "BindUserEmailByCode" sends the whole item, session ID and recovery code
                 // included, and returns the same kinds of fields.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "BindUserEmailByCode", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "BindUserEmailByCode", Config.AppKey);
 
             }
             catch (Exception ex)
@@ -211,9 +197,7 @@ namespace DrateRex
                 Console.WriteLine(ex);
 
                 // Failure is reported through the result, never by throwing.
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
 
 
@@ -255,18 +239,14 @@ namespace DrateRex
             {
                 // Unbinding needs only the user ID; any other fields set on userItem are sent as
                 // well.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "UnbindUserEmail", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "UnbindUserEmail", Config.AppKey);
 
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
 
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
 
 
@@ -306,18 +286,14 @@ namespace DrateRex
             try
             {
                 // "BindUserQq" sends the user ID together with the QQ token.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "BindUserQq", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "BindUserQq", Config.AppKey);
 
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
 
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
 
 
@@ -358,18 +334,14 @@ namespace DrateRex
             try
             {
                 // Unbinding needs only the user ID.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "UnbindUserQq", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "UnbindUserQq", Config.AppKey);
 
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
 
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
 
 
@@ -409,18 +381,14 @@ namespace DrateRex
             try
             {
                 // "BindUserWeChat" sends the user ID together with the WeChat token.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "BindUserWeChat", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "BindUserWeChat", Config.AppKey);
 
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
 
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
 
 
@@ -460,18 +428,14 @@ namespace DrateRex
             try
             {
                 // Unbinding needs only the user ID.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "UnbindUserWeChat", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserBindManagerApiUrl, "UnbindUserWeChat", Config.AppKey);
 
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
 
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
 
 

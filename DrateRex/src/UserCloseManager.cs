@@ -24,9 +24,7 @@ namespace DrateRex
             {
                 // Close calls go to UserCloseManagerApiUrl, not to the bind service URL; the
                 // action name picks which kind of account is closed.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserCloseManagerApiUrl, "CloseTelUser", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserCloseManagerApiUrl, "CloseTelUser", Config.AppKey);
 
             }
             catch (Exception ex)
@@ -36,9 +34,7 @@ namespace DrateRex
 
                 // Built from true and the exception message; this method never throws, so the
                 // worker always completes normally.
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
 
 
@@ -83,9 +79,7 @@ namespace DrateRex
             try
             {
                 // Needs only the user ID.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserCloseManagerApiUrl, "CloseEmailUser", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserCloseManagerApiUrl, "CloseEmailUser", Config.AppKey);
 
             }
             catch (Exception ex)
@@ -93,9 +87,7 @@ namespace DrateRex
                 Console.WriteLine(ex);
 
                 // Failure is reported through the result, never by throwing.
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
         }
 
@@ -131,18 +123,14 @@ namespace DrateRex
             try
             {
                 // Needs only the user ID.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserCloseManagerApiUrl, "CloseQqUser", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserCloseManagerApiUrl, "CloseQqUser", Config.AppKey);
 
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
 
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
 
         }
@@ -179,18 +167,14 @@ namespace DrateRex
             try
             {
                 // Needs only the user ID.
-                UserItem respModel = CallWebApi<UserItem>(userItem, Config.UserCloseManagerApiUrl, "CloseWeChatUser", Config.AppKey);
-
-                return respModel;
+                return CallWebApi<UserItem>(userItem, Config.UserCloseManagerApiUrl, "CloseWeChatUser", Config.AppKey);
 
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
 
-                UserItem respModel = new UserItem(true, ex.Message);
-
-                return respModel;
+                return new UserItem(true, ex.Message);
             }
         }
 

@@ -14,8 +14,7 @@ namespace DrateRex
                 string methodName = "RegisterPhoneUser";
                 string apiUrl = Config.UserRegisterManagerApiUrl;
 
-                var list = CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
-                return list;
+                return CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
             }
             catch (Exception ex)
             {
@@ -52,8 +51,7 @@ namespace DrateRex
                 string methodName = "ResetPhonePwd";
                 string apiUrl = Config.UserRegisterManagerApiUrl;
 
-                var list = CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
-                return list;
+                return CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
             }
             catch (Exception ex)
             {
@@ -93,8 +91,7 @@ namespace DrateRex
                 string methodName = "RegisterEmailUser";
                 string apiUrl = Config.UserRegisterManagerApiUrl;
 
-                var list = CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
-                return list;
+                return CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
             }
             catch (Exception ex)
             {
@@ -131,8 +128,7 @@ namespace DrateRex
                 string methodName = "ResetEmailPwd";
                 string apiUrl = Config.UserRegisterManagerApiUrl;
 
-                var list = CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
-                return list;
+                return CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
             }
             catch (Exception ex)
             {
@@ -169,8 +165,7 @@ namespace DrateRex
                 string methodName = "ResendRegisterEmail";
                 string apiUrl = Config.UserRegisterManagerApiUrl;
 
-                var list = CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
-                return list;
+                return CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
             }
             catch (Exception ex)
             {
@@ -207,8 +202,7 @@ namespace DrateRex
                 string methodName = "ResendResetPwdEmail";
                 string apiUrl = Config.UserRegisterManagerApiUrl;
 
-                var list = CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
-                return list;
+                return CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
             }
             catch (Exception ex)
             {

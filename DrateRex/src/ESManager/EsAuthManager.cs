@@ -13,7 +13,7 @@ namespace DrateRex.ESManager
         {
             try
             {
-                var list = CallEsWebApi<EsUserItem>(userItem, EsConfig.EsAuthUserLoginApiUrl, new EsCommonParamModel()
+                return CallEsWebApi<EsUserItem>(userItem, EsConfig.EsAuthUserLoginApiUrl, new EsCommonParamModel()
                 {
                     Appid = EsConfig.Appid,
                     Timestamp = EsConfig.GetTimeStamp(),
@@ -22,7 +22,6 @@ namespace DrateRex.ESManager
                     ClientVersion = ApplicationManager.GetClientVersion(Assembly.GetExecutingAssembly()),
                     DiskSn = Machine.GetDiskVolumeSerialNumber("")
                 });
-                return list;
             }
             catch (Exception ex)
             {

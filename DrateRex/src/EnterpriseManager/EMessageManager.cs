@@ -12,7 +12,7 @@ namespace DrateRex.EnterpriseManager
         {
             try
             {
-                var list = CallEsWebApi<EsMessageList>(esMessageItem, EsConfig.EsMessageListApiUrl, new EsCommonParamModel()
+                return CallEsWebApi<EsMessageList>(esMessageItem, EsConfig.EsMessageListApiUrl, new EsCommonParamModel()
                 {
                     Appid = EsConfig.Appid,
                     Timestamp = EsConfig.GetTimeStamp(),
@@ -21,7 +21,6 @@ namespace DrateRex.EnterpriseManager
                     ClientVersion = ApplicationManager.GetClientVersion(Assembly.GetExecutingAssembly()),
                     DiskSn = Machine.GetDiskVolumeSerialNumber("")
                 });
-                return list;
             }
             catch (Exception ex)
             {
@@ -54,7 +53,7 @@ namespace DrateRex.EnterpriseManager
         {
             try
             {
-                var list = CallEsWebApi<EsMessageLogItem>(esMessageLogItem, EsConfig.EsAddEsMessageLogApiUrl, new EsCommonParamModel()
+                return CallEsWebApi<EsMessageLogItem>(esMessageLogItem, EsConfig.EsAddEsMessageLogApiUrl, new EsCommonParamModel()
                 {
                     Appid = EsConfig.Appid,
                     Timestamp = EsConfig.GetTimeStamp(),
@@ -63,7 +62,6 @@ namespace DrateRex.EnterpriseManager
                     ClientVersion = ApplicationManager.GetClientVersion(Assembly.GetExecutingAssembly()),
                     DiskSn = Machine.GetDiskVolumeSerialNumber("")
                 });
-                return list;
             }
             catch (Exception ex)
             {

@@ -11,7 +11,7 @@ namespace DrateRex.EnterpriseManager
         {
             try
             {
-                var list = CallEsWebApi<EsFontAuthRangeList>(esFontAuthRangeItem, EsConfig.EsFontAuthRangeListApiUrl, new EsCommonParamModel()
+                return CallEsWebApi<EsFontAuthRangeList>(esFontAuthRangeItem, EsConfig.EsFontAuthRangeListApiUrl, new EsCommonParamModel()
                 {
                     Appid = EsConfig.Appid,
                     Timestamp = EsConfig.GetTimeStamp(),
@@ -20,7 +20,6 @@ namespace DrateRex.EnterpriseManager
                     ClientVersion = ApplicationManager.GetClientVersion(Assembly.GetExecutingAssembly()),
                     DiskSn = Machine.GetDiskVolumeSerialNumber("")
                 });
-                return list;
             }
             catch (Exception ex)
             {

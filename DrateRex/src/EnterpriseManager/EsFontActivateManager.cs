@@ -11,7 +11,7 @@ namespace DrateRex.EnterpriseManager
         {
             try
             {
-                var list = CallEsWebApi<EsFontActivateItem>(esFontActivateItem, EsConfig.EsAddEsFontActivateApiUrl, new EsCommonParamModel()
+                return CallEsWebApi<EsFontActivateItem>(esFontActivateItem, EsConfig.EsAddEsFontActivateApiUrl, new EsCommonParamModel()
                 {
                     Appid = EsConfig.Appid,
                     Timestamp = EsConfig.GetTimeStamp(),
@@ -20,7 +20,6 @@ namespace DrateRex.EnterpriseManager
                     ClientVersion = ApplicationManager.GetClientVersion(Assembly.GetExecutingAssembly()),
                     DiskSn = Machine.GetDiskVolumeSerialNumber("")
                 });
-                return list;
             }
             catch (Exception ex)
             {
@@ -52,7 +51,7 @@ namespace DrateRex.EnterpriseManager
         {
             try
             {
-                var list = CallEsWebApi<EsFontActivateItem>(esFontActivateItem, EsConfig.EsRemoveEsFontActivateApiUrl, new EsCommonParamModel()
+                return CallEsWebApi<EsFontActivateItem>(esFontActivateItem, EsConfig.EsRemoveEsFontActivateApiUrl, new EsCommonParamModel()
                 {
                     Appid = EsConfig.Appid,
                     Timestamp = EsConfig.GetTimeStamp(),
@@ -61,7 +60,6 @@ namespace DrateRex.EnterpriseManager
                     ClientVersion = ApplicationManager.GetClientVersion(Assembly.GetExecutingAssembly()),
                     DiskSn = Machine.GetDiskVolumeSerialNumber("")
                 });
-                return list;
             }
             catch (Exception ex)
             {
