@@ -100,14 +100,13 @@ namespace DrateRex
 
         /// <summary>
         /// Returns milliseconds since 1970-01-01 as a decimal string; ticks are 100 ns, so dividing
-        /// by 10000 gives milliseconds. Example: 1 s after the epoch is 10,000,000 ticks, giving
-        /// "1000".
+        /// by TimeSpan.TicksPerMillisecond gives milliseconds. Example: 1 s after the epoch is
+        /// 10,000,000 ticks, giving "1000".
         /// </summary>
         public static string GetTimeStamp()
         {
             // Both ends are in UTC, so no time zone or daylight saving shift enters the value.
-            DateTime dt1970 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-            long current = (DateTime.UtcNow.Ticks - dt1970.Ticks) / 10000;
+            long current = (DateTime.UtcNow.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerMillisecond;
             return current.ToString();
         }
     }

@@ -16,8 +16,7 @@ namespace DrateRex.EnterpriseManager
         }
         public static string GetTimeStamp()
         {
-            System.DateTime time1 = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
-            long span = (DateTime.UtcNow.Ticks - time1.Ticks) / 10000;
+            long span = (DateTime.UtcNow.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerMillisecond;
             return span.ToString();
         }
         //APPKEY
