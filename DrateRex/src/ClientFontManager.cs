@@ -39,12 +39,12 @@ namespace DrateRex
 
                 return new Tuple<FontList, UserFontActivateMapItem, UserFontFavoriteMapItem, UserFontGroupMapItem>(fontList,userFontActivateMapItem, userFontFavoriteMapItem, userFontGroupMapItem);             
             }
-           catch (Exception faultException)
+           catch (Exception ex)
             {
-                Console.WriteLine(faultException);
+                Console.WriteLine(ex);
                 // On any exception the caller gets a non-null tuple; each map item carries the
                 // error flag and message, so callers check those flags instead of catching.
-                return new Tuple<FontList, UserFontActivateMapItem, UserFontFavoriteMapItem, UserFontGroupMapItem>(new FontList(), new UserFontActivateMapItem(true, faultException.Message), new UserFontFavoriteMapItem(true, faultException.Message), new UserFontGroupMapItem(true, faultException.Message));
+                return new Tuple<FontList, UserFontActivateMapItem, UserFontFavoriteMapItem, UserFontGroupMapItem>(new FontList(), new UserFontActivateMapItem(true, ex.Message), new UserFontFavoriteMapItem(true, ex.Message), new UserFontGroupMapItem(true, ex.Message));
             }
         }
 

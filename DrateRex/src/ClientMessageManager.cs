@@ -22,10 +22,10 @@ namespace DrateRex
                     AppKey= Config.AppKey
                 }, null);
             }
-            catch (Exception faultException)
+            catch (Exception ex)
             {
-                Console.WriteLine(faultException);
-                return new IxleTia.MessageItem(true, faultException.Message);
+                Console.WriteLine(ex);
+                return new IxleTia.MessageItem(true, ex.Message);
             }
         }
         public delegate void GetMessageItemHandler(IxleTia.MessageItem messageItem);
@@ -73,10 +73,10 @@ namespace DrateRex
                     AppKey= Config.AppKey
                 }, null);
             }
-            catch (Exception faultException)
+            catch (Exception ex)
             {
-                Console.WriteLine(faultException);
-                return new IxleTia.UserMessageRecordItem(true, faultException.Message);
+                Console.WriteLine(ex);
+                return new IxleTia.UserMessageRecordItem(true, ex.Message);
             }
         }
         public delegate void AddUserMessageRecordItemHandler(IxleTia.UserMessageRecordItem userMessageRecordItem);

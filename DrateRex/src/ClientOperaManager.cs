@@ -20,10 +20,10 @@ namespace DrateRex
                     AppKey= Config.AppKey
                 },paramModel);
             }
-            catch (Exception faultException)
+            catch (Exception ex)
             {
-                Console.WriteLine(faultException);
-                return new IxleTia.ClientOperaItem(true, faultException.Message);
+                Console.WriteLine(ex);
+                return new IxleTia.ClientOperaItem(true, ex.Message);
             }
         }
         public delegate void AddClientOperaItemHandler(IxleTia.ClientOperaItem clientOperaItem);

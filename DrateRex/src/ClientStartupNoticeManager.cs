@@ -16,10 +16,10 @@ namespace DrateRex
             {
                 return CallWebApi<ClientStartupNoticeItem>(null, Config.ClientStartupNoticeManagerApiUrl, "GetClientStartupNoticeItem", Config.AppKey);
             }
-            catch (Exception faultException)
+            catch (Exception ex)
             {
-                Console.WriteLine(faultException);
-                return new ClientStartupNoticeItem(true, faultException.Message);
+                Console.WriteLine(ex);
+                return new ClientStartupNoticeItem(true, ex.Message);
             }
         }
         public delegate void GetClientStartupNoticeItemHandler(ClientStartupNoticeItem clientStartupNoticeItem);

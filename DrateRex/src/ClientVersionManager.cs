@@ -16,10 +16,10 @@ namespace DrateRex
             {
                 return CallWebApi<ClientVersionItem>(clientVersionItem, Config.ClientVersionManagerApiUrl, "InsertClientVersionItem", Config.AppKey);
             }
-            catch (Exception faultException)
+            catch (Exception ex)
             {
-                Console.WriteLine(faultException);
-                return new ClientVersionItem(true, faultException.Message);
+                Console.WriteLine(ex);
+                return new ClientVersionItem(true, ex.Message);
             }
         }
         public delegate void InsertClientVersionItemHandler(ClientVersionItem clientVersionItem);
@@ -60,10 +60,10 @@ namespace DrateRex
             {
                 return CallWebApi<ClientVersionItem>(clientVersionItem, Config.ClientVersionManagerApiUrl, "UpdateClientVersionItem", Config.AppKey);
             }
-            catch (Exception faultException)
+            catch (Exception ex)
             {
-                Console.WriteLine(faultException);
-                return new ClientVersionItem(true, faultException.Message);
+                Console.WriteLine(ex);
+                return new ClientVersionItem(true, ex.Message);
             }
         }
         public delegate void UpdateClientVersionItemHandler(ClientVersionItem clientVersionItem);
@@ -103,10 +103,10 @@ namespace DrateRex
             {
                 return CallWebApi<ClientVersionItem>(clientVersionItem, Config.ClientVersionManagerApiUrl, "GetLatestClientVersionItem", Config.AppKey);
             }
-            catch (Exception faultException)
+            catch (Exception ex)
             {
-                Console.WriteLine(faultException);
-                return new ClientVersionItem(true, faultException.Message);
+                Console.WriteLine(ex);
+                return new ClientVersionItem(true, ex.Message);
             }
         }
         public delegate void GetLatestClientVersionItemHandler(ClientVersionItem clientVersionItem);
@@ -143,10 +143,10 @@ namespace DrateRex
             {
                 return CallWebApi<ClientVersionList>(clientVersionItem, Config.ClientVersionManagerApiUrl, "GetHistoryClientVersionList", Config.AppKey);
             }
-            catch (Exception faultException)
+            catch (Exception ex)
             {
-                Console.WriteLine(faultException);
-                return new ClientVersionList(true, faultException.Message);
+                Console.WriteLine(ex);
+                return new ClientVersionList(true, ex.Message);
             }
         }
         public delegate void GetHistoryClientVersionListHandler(ClientVersionList clientVersionList);

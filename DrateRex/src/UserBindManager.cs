@@ -57,9 +57,9 @@ namespace DrateRex
         {
             // A new worker per call, so several calls can be in flight together and their
             // callbacks may arrive in any order.
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 // Runs on a thread-pool thread; userItem is captured by reference, so changing it
                 // before the call is sent changes what is sent.
@@ -67,7 +67,7 @@ namespace DrateRex
             };
             // RunWorkerCompleted is raised through the synchronization context current at
             // RunWorkerAsync, so a call started on a UI thread gets its callback on that thread.
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // The callback is skipped, not called with null, when handler is null or the
                 // service returns null; a caller waiting on it then waits forever. The exact type
@@ -78,7 +78,7 @@ namespace DrateRex
                 }
             };
             // Must come after both handlers are attached, or a fast completion could be missed.
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
 
         }
         #endregion
@@ -111,13 +111,13 @@ namespace DrateRex
 
         public static void BindToTelUserAsync(UserItem userItem, BindToTelUserHandler handler)
         {
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 e.Result = BindToTelUser(userItem);
             };
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // As in BindUserTelAsync, a null result or no handler means no callback at all.
                 if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
@@ -125,7 +125,7 @@ namespace DrateRex
                     handler(e.Result as UserItem);
                 }
             };
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
         #endregion
 
@@ -159,13 +159,13 @@ namespace DrateRex
 
         public static void BindUserNewTelAsync(UserItem userItem, BindUserNewTelHandler handler)
         {
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 e.Result = BindUserNewTel(userItem);
             };
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // A null result or no handler means no callback at all.
                 if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
@@ -173,7 +173,7 @@ namespace DrateRex
                     handler(e.Result as UserItem);
                 }
             };
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
         #endregion
         #region 绑定EMail用户
@@ -207,13 +207,13 @@ namespace DrateRex
 
         public static void BindUserEmailByCodeAsync(UserItem userItem, BindUserEmailByCodeHandler handler)
         {
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 e.Result = BindUserEmailByCode(userItem);
             };
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // A null result or no handler means no callback at all.
                 if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
@@ -221,7 +221,7 @@ namespace DrateRex
                     handler(e.Result as UserItem);
                 }
             };
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
 
         #endregion
@@ -256,13 +256,13 @@ namespace DrateRex
 
         public static void UnbindUserEmailAsync(UserItem userItem, UnbindUserEmailHandler handler)
         {
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 e.Result = UnbindUserEmail(userItem);
             };
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // A null result or no handler means no callback at all.
                 if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
@@ -270,7 +270,7 @@ namespace DrateRex
                     handler(e.Result as UserItem);
                 }
             };
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
 
         #endregion
@@ -303,13 +303,13 @@ namespace DrateRex
 
         public static void BindUserQqAsync(UserItem userItem, BindUserQqHandler handler)
         {
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 e.Result = BindUserQq(userItem);
             };
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // A null result or no handler means no callback at all.
                 if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
@@ -317,7 +317,7 @@ namespace DrateRex
                     handler(e.Result as UserItem);
                 }
             };
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
 
         }
         #endregion
@@ -351,13 +351,13 @@ namespace DrateRex
 
         public static void UnbindUserQqAsync(UserItem userItem, UnbindUserQqHandler handler)
         {
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 e.Result = UnbindUserQq(userItem);
             };
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // A null result or no handler means no callback at all.
                 if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
@@ -365,7 +365,7 @@ namespace DrateRex
                     handler(e.Result as UserItem);
                 }
             };
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
 
         #endregion
@@ -398,13 +398,13 @@ namespace DrateRex
 
         public static void BindUserWeChatAsync(UserItem userItem, BindUserWeChatHandler handler)
         {
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 e.Result = BindUserWeChat(userItem);
             };
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // A null result or no handler means no callback at all.
                 if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
@@ -412,7 +412,7 @@ namespace DrateRex
                     handler(e.Result as UserItem);
                 }
             };
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
         #endregion
 
@@ -445,13 +445,13 @@ namespace DrateRex
 
         public static void UnbindUserWeChatAsync(UserItem userItem, UnbindUserWeChatHandler handler)
         {
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 e.Result = UnbindUserWeChat(userItem);
             };
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // A null result or no handler means no callback at all.
                 if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
@@ -459,7 +459,7 @@ namespace DrateRex
                     handler(e.Result as UserItem);
                 }
             };
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
 
         #endregion

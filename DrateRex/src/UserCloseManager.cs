@@ -48,13 +48,13 @@ namespace DrateRex
         /// </summary>
         public static void CloseTelUserAsync(UserItem userItem, CloseTelUserHandler handler)
         {
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 e.Result = CloseTelUser(userItem);
             };
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // The callback is skipped when handler is null or the service returns null, so the
                 // caller must not rely on it always arriving.
@@ -63,7 +63,7 @@ namespace DrateRex
                     handler(e.Result as UserItem);
                 }
             };
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
 
         }
         #endregion
@@ -95,13 +95,13 @@ namespace DrateRex
 
         public static void CloseEmailUserAsync(UserItem userItem, CloseEmailUserHandler handler)
         {
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 e.Result = CloseEmailUser(userItem);
             };
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // A null result or no handler means no callback at all.
                 if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
@@ -109,7 +109,7 @@ namespace DrateRex
                     handler(e.Result as UserItem);
                 }
             };
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
         #endregion
         #region 注销QQ用户
@@ -139,13 +139,13 @@ namespace DrateRex
 
         public static void CloseQqUserAsync(UserItem userItem, CloseQqUserHandler handler)
         {
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 e.Result = CloseQqUser(userItem);
             };
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // A null result or no handler means no callback at all.
                 if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
@@ -153,7 +153,7 @@ namespace DrateRex
                     handler(e.Result as UserItem);
                 }
             };
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
         #endregion
         #region 注销微信用户
@@ -182,13 +182,13 @@ namespace DrateRex
 
         public static void CloseWeChatUserAsync(UserItem userItem, CloseWeChatUserHandler handler)
         {
-            BackgroundWorker doWork = new BackgroundWorker();
+            BackgroundWorker worker = new BackgroundWorker();
 
-            doWork.DoWork += (sender, e) =>
+            worker.DoWork += (sender, e) =>
             {
                 e.Result = CloseWeChatUser(userItem);
             };
-            doWork.RunWorkerCompleted += (sender, e) =>
+            worker.RunWorkerCompleted += (sender, e) =>
             {
                 // A null result or no handler means no callback at all.
                 if (handler != null && e.Result != null && e.Result.GetType() == typeof(UserItem))
@@ -196,7 +196,7 @@ namespace DrateRex
                     handler(e.Result as UserItem);
                 }
             };
-            doWork.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
         #endregion
     }
