@@ -20,20 +20,18 @@ namespace DrateRex
         /// </summary>
         private static FontSetList GetFontSetList()
         {
+            try
             {
-                try
-                {
-                    // No request body is sent; the action name selects the server operation, so it
-                    // must stay exactly as the server expects it.
-                    return CallWebApi<FontSetList>(null
-                        , Config.FontProductManagerApiUrl, "GetFontSetList", Config.AppKey);
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine(ex);
+                // No request body is sent; the action name selects the server operation, so it
+                // must stay exactly as the server expects it.
+                return CallWebApi<FontSetList>(null
+                    , Config.FontProductManagerApiUrl, "GetFontSetList", Config.AppKey);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
 
-                    return new FontSetList(true, ex.Message);
-                }
+                return new FontSetList(true, ex.Message);
             }
         }
 
@@ -71,18 +69,16 @@ namespace DrateRex
         /// </summary>
         private static FontList GetZalveraFontProductTree()
         {
+            try
             {
-                try
-                {
-                    return CallWebApi<FontList>(null
-                        , Config.FontProductManagerApiUrl, "GetZalveraFontProductTree", Config.AppKey);
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine(ex);
+                return CallWebApi<FontList>(null
+                    , Config.FontProductManagerApiUrl, "GetZalveraFontProductTree", Config.AppKey);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
 
-                    return new FontList(true, ex.Message);
-                }
+                return new FontList(true, ex.Message);
             }
         }
 
@@ -141,18 +137,16 @@ namespace DrateRex
         /// </summary>
         private static FontItem UpdateFontItem(FontItem fontItem)
         {
+            try
             {
-                try
-                {
-                    return CallWebApi<FontItem>(fontItem
-                        , Config.FontProductManagerApiUrl, "UpdateFontItem", Config.AppKey);
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine(ex);
+                return CallWebApi<FontItem>(fontItem
+                    , Config.FontProductManagerApiUrl, "UpdateFontItem", Config.AppKey);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
 
-                    return new FontItem(true, ex.Message);
-                }
+                return new FontItem(true, ex.Message);
             }
         }
 
@@ -189,18 +183,16 @@ namespace DrateRex
         /// </summary>
         private static FontList GetFontProductListBySet(FontSetItem fontSetItem)
         {
+            try
             {
-                try
-                {
-                    return CallWebApi<FontList>(fontSetItem
-                        , Config.FontProductManagerApiUrl, "GetFontProductListBySet", Config.AppKey);
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine(ex);
+                return CallWebApi<FontList>(fontSetItem
+                    , Config.FontProductManagerApiUrl, "GetFontProductListBySet", Config.AppKey);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
 
-                    return new FontList(true, ex.Message);
-                }
+                return new FontList(true, ex.Message);
             }
         }
 
@@ -233,18 +225,16 @@ namespace DrateRex
         /// </summary>
         private static FontItem SetFontProductStatus(FontItem fontItem)
         {
+            try
             {
-                try
-                {
-                    return CallWebApi<FontItem>(fontItem
-                        , Config.FontProductManagerApiUrl, "SetFontProductStatus", Config.AppKey);
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine(ex);
+                return CallWebApi<FontItem>(fontItem
+                    , Config.FontProductManagerApiUrl, "SetFontProductStatus", Config.AppKey);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
 
-                    return new FontItem(true, ex.Message);
-                }
+                return new FontItem(true, ex.Message);
             }
         }
 

@@ -13,18 +13,16 @@ namespace DrateRex
         /// </summary>
         private static FontTagList GetFontTagList(ParamModel paramModel)
         {
+            try
             {
-                try
-                {
-                    return CallWebApi<FontTagList>(null
-                        , Config.FontTagManagerApiUrl, "GetFontTagList", Config.AppKey, paramModel);
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine(ex);
+                return CallWebApi<FontTagList>(null
+                    , Config.FontTagManagerApiUrl, "GetFontTagList", Config.AppKey, paramModel);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
 
-                    return new FontTagList(true, ex.Message);
-                }
+                return new FontTagList(true, ex.Message);
             }
         }
 

@@ -15,18 +15,16 @@ namespace DrateRex
         /// </summary>
         private static FontList GetHotFontList(FontItem fontItem)
         {
+            try
             {
-                try
-                {
-                    return CallWebApi<FontList>(fontItem
-                        , Config.HotFontManagerApiUrl, "GetHotFontList", Config.AppKey);
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine(ex);
+                return CallWebApi<FontList>(fontItem
+                    , Config.HotFontManagerApiUrl, "GetHotFontList", Config.AppKey);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
 
-                    return new FontList(true, ex.Message);
-                }
+                return new FontList(true, ex.Message);
             }
         }
 

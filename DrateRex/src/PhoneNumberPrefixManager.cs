@@ -16,18 +16,16 @@ namespace DrateRex
         /// </summary>
         private static PhoneNumberPrefixList GetPhoneNumberPrefixList()
         {
+            try
             {
-                try
-                {
-                    return CallWebApi<PhoneNumberPrefixList>(null
-                        , Config.PhoneNumberPrefixManagerApiUrl, "GetPhoneNumberPrefixList", Config.AppKey);
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine(ex);
+                return CallWebApi<PhoneNumberPrefixList>(null
+                    , Config.PhoneNumberPrefixManagerApiUrl, "GetPhoneNumberPrefixList", Config.AppKey);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
 
-                    return new PhoneNumberPrefixList(true, ex.Message);
-                }
+                return new PhoneNumberPrefixList(true, ex.Message);
             }
         }
 
