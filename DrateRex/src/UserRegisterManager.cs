@@ -11,10 +11,7 @@ namespace DrateRex
         {
             try
             {
-                string methodName = "RegisterPhoneUser";
-                string apiUrl = Config.UserRegisterManagerApiUrl;
-
-                return CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
+                return CallWebApi<UserItem>(userItem, Config.UserRegisterManagerApiUrl, "RegisterPhoneUser", Config.AppKey);
             }
             catch (Exception ex)
             {
@@ -48,10 +45,7 @@ namespace DrateRex
         {
             try
             {
-                string methodName = "ResetPhonePwd";
-                string apiUrl = Config.UserRegisterManagerApiUrl;
-
-                return CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
+                return CallWebApi<UserItem>(userItem, Config.UserRegisterManagerApiUrl, "ResetPhonePwd", Config.AppKey);
             }
             catch (Exception ex)
             {
@@ -88,10 +82,7 @@ namespace DrateRex
         {
             try
             {
-                string methodName = "RegisterEmailUser";
-                string apiUrl = Config.UserRegisterManagerApiUrl;
-
-                return CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
+                return CallWebApi<UserItem>(userItem, Config.UserRegisterManagerApiUrl, "RegisterEmailUser", Config.AppKey);
             }
             catch (Exception ex)
             {
@@ -125,10 +116,7 @@ namespace DrateRex
         {
             try
             {
-                string methodName = "ResetEmailPwd";
-                string apiUrl = Config.UserRegisterManagerApiUrl;
-
-                return CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
+                return CallWebApi<UserItem>(userItem, Config.UserRegisterManagerApiUrl, "ResetEmailPwd", Config.AppKey);
             }
             catch (Exception ex)
             {
@@ -162,10 +150,7 @@ namespace DrateRex
         {
             try
             {
-                string methodName = "ResendRegisterEmail";
-                string apiUrl = Config.UserRegisterManagerApiUrl;
-
-                return CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
+                return CallWebApi<UserItem>(userItem, Config.UserRegisterManagerApiUrl, "ResendRegisterEmail", Config.AppKey);
             }
             catch (Exception ex)
             {
@@ -199,10 +184,7 @@ namespace DrateRex
         {
             try
             {
-                string methodName = "ResendResetPwdEmail";
-                string apiUrl = Config.UserRegisterManagerApiUrl;
-
-                return CallWebApi<UserItem>(userItem, apiUrl, methodName, Config.AppKey);
+                return CallWebApi<UserItem>(userItem, Config.UserRegisterManagerApiUrl, "ResendResetPwdEmail", Config.AppKey);
             }
             catch (Exception ex)
             {
